@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class IMenu : MonoBehaviour
+{
+	public virtual void Show()
+	{
+		gameObject.SetActive(true);
+	}
+}

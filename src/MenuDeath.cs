@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MenuDeath : IMenu
+{
+	public GameObject Rate1;
+}

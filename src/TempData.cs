@@ -1,0 +1,4 @@
+public static class TempData
+{
+	public static GameState GameState;
+}
