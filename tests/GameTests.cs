@@ -1,4 +1,5 @@
 using System.Threading;
+using TorriRo.IO;
 using UnityEngine;
 using Xunit;
 
@@ -42,5 +43,52 @@ public class GameTests
 	{
 		Assert.False(LoadConsentScene("0", false).gameObject.activeSelf);
 		Assert.False(LoadConsentScene("1", true).gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void MissionBadgesGiveTheBadgeShownAtALevel()
+	{
+		MissionBadges badges = new GameObject().AddComponent<MissionBadges>();
+		GameObject icon = new GameObject();
+		badges.MoreComingSoon = new GameObject();
+		badges.AllBadges = new[] { new MissionBadges.Badge { LevelsShownAt = new[] { 2, 5 }, BadgeIcon = icon } };
+		Engine.Frame(0.1f);
+		Assert.Same(icon, badges.GetBadgeAtLevel(5));
+		Assert.Same(badges.MoreComingSoon, badges.GetBadgeAtLevel(3));
+	}
+
+	[Fact]
+	public void NoJumpZoneHoldsWithinTheRadiusOfAnActiveZone()
+	{
+		NoJumpZone zone = new GameObject().AddComponent<NoJumpZone>();
+		zone.gameObject.transform.position = new Vector3(10, 0, 0);
+		Engine.Frame(0.1f);
+		Assert.True(NoJumpZone.IsInNoJumpZone(new Vector3(10.5f, 0.5f, 0)));
+		Assert.False(NoJumpZone.IsInNoJumpZone(new Vector3(11.5f, 0, 0)));
+		zone.gameObject.SetActive(false);
+		Assert.False(NoJumpZone.IsInNoJumpZone(new Vector3(10.5f, 0.5f, 0)));
+	}
+
+	[Fact]
+	public void ReleasingAPowerUpRecyclesItsMeshOnce()
+	{
+		AVManagedGameObject mesh = new GameObject().AddComponent<AVManagedGameObject>();
+		PowerUpObject powerUp = new PowerUpObject(mesh, default(PowerUpType));
+		powerUp.Release();
+		Assert.False(mesh.gameObject.activeSelf);
+		Assert.Null(powerUp.mesh);
+		mesh.gameObject.SetActive(true);
+		powerUp.Release();
+		Assert.True(mesh.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void AVFileKeepsTheLastTextWritten()
+	{
+		Assert.False(AVFile.Exists("save"));
+		AVFile.WriteAllText("save", "1");
+		AVFile.WriteAllText("save", "2");
+		Assert.True(AVFile.Exists("save"));
+		Assert.Equal("2", AVFile.ReadAllText("save"));
 	}
 }
