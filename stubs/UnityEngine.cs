@@ -110,7 +110,7 @@ namespace UnityEngine
 		Task<string> m_Download;
 		public WWW(string url) { m_Download = new HttpClient().GetStringAsync(url); }
 		public bool isDone { get { return m_Download.IsCompleted; } }
-		public string error { get { return m_Download.IsFaulted ? m_Download.Exception.InnerException.Message : null; } }
+		public string error { get { return m_Download.IsCompletedSuccessfully ? null : m_Download.IsFaulted ? m_Download.Exception.InnerException.Message : "cancelled"; } }
 		public string text { get { return m_Download.IsCompletedSuccessfully ? m_Download.Result : ""; } }
 	}
 
