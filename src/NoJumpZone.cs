@@ -33,6 +33,11 @@ public class NoJumpZone : MonoBehaviour
 		_JumpZones.Add(this);
 	}
 
+	private void OnDestroy()
+	{
+		_JumpZones.Remove(this);
+	}
+
 	private bool IsVectorInZone(Vector3 position)
 	{
 		if (m_CachedGameObject.activeInHierarchy == true && Vector3.SqrMagnitude(position - m_CachedTransform.position) < Radius * Radius)

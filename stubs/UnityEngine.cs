@@ -13,6 +13,7 @@ namespace UnityEngine
 		internal static List<Component> s_All = new List<Component>();
 		public static Object FindObjectOfType(Type type) { return s_All.FindLast(type.IsInstanceOfType); }
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
+		public static void Destroy(GameObject target) { foreach (Component c in s_All.FindAll(a => a.gameObject == target)) { s_All.Remove(c); Engine.Call(c, "OnDestroy"); } }
 	}
 
 	public class Component : Object { public GameObject gameObject; }
@@ -38,7 +39,6 @@ namespace UnityEngine
 		}
 	}
 
-	// The engine's frame loop: each frame calls new components' Start, then Update on all, then resumes due coroutines.
 	public static class Engine
 	{
 		static float s_Time;
@@ -47,7 +47,7 @@ namespace UnityEngine
 
 		internal static void Add(Component component) { Object.s_All.Add(component); s_New.Add(component); Call(component, "Awake"); }
 
-		static void Call(object target, string name)
+		internal static void Call(object target, string name)
 		{
 			MethodInfo method = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (method != null) method.Invoke(target, null);

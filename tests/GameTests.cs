@@ -61,12 +61,16 @@ public class GameTests
 	public void NoJumpZoneHoldsWithinTheRadiusOfAnActiveZone()
 	{
 		NoJumpZone zone = new GameObject().AddComponent<NoJumpZone>();
+		Vector3 inside = new Vector3(10.5f, 0.5f, 0);
 		zone.gameObject.transform.position = new Vector3(10, 0, 0);
 		Engine.Frame(0.1f);
-		Assert.True(NoJumpZone.IsInNoJumpZone(new Vector3(10.5f, 0.5f, 0)));
+		Assert.True(NoJumpZone.IsInNoJumpZone(inside));
 		Assert.False(NoJumpZone.IsInNoJumpZone(new Vector3(11.5f, 0, 0)));
 		zone.gameObject.SetActive(false);
-		Assert.False(NoJumpZone.IsInNoJumpZone(new Vector3(10.5f, 0.5f, 0)));
+		Assert.False(NoJumpZone.IsInNoJumpZone(inside));
+		zone.gameObject.SetActive(true);
+		Object.Destroy(zone.gameObject);
+		Assert.False(NoJumpZone.IsInNoJumpZone(inside));
 	}
 
 	[Fact]
