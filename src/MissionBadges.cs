@@ -16,7 +16,7 @@ public class MissionBadges : MonoBehaviour
 
 	public Badge[] AllBadges;
 
-	private Dictionary<int,GameObject> BadgeToLevel;
+	private Dictionary<int,GameObject> LevelToBadge;
 
     public static MissionBadges Instance
     {
@@ -32,18 +32,18 @@ public class MissionBadges : MonoBehaviour
     // Use this for initialization
     void Start ()
 	{
-		BadgeToLevel = new Dictionary<int,GameObject>();
+		LevelToBadge = new Dictionary<int,GameObject>();
 		for (int badgeIndex = 0; badgeIndex < AllBadges.Length; badgeIndex++)
 		{
 			for (int levelIndex = 0; levelIndex < AllBadges[badgeIndex].LevelsShownAt.Length; levelIndex++)
-				BadgeToLevel.Add(AllBadges[badgeIndex].LevelsShownAt[levelIndex], AllBadges[badgeIndex].BadgeIcon);
+				LevelToBadge.Add(AllBadges[badgeIndex].LevelsShownAt[levelIndex], AllBadges[badgeIndex].BadgeIcon);
 		}
 	}
 	
 	public GameObject GetBadgeAtLevel(int level)
 	{
-		if (BadgeToLevel != null && BadgeToLevel.ContainsKey(level))
-			return BadgeToLevel[level];
+		if (LevelToBadge != null && LevelToBadge.ContainsKey(level))
+			return LevelToBadge[level];
 
 		return MoreComingSoon;
 	}
