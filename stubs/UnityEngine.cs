@@ -104,7 +104,6 @@ namespace UnityEngine
 
 	public static class Application { public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork; }
 
-	// A real HTTP GET; HttpClient.DefaultProxy decides where it goes.
 	public class WWW
 	{
 		Task<string> m_Download;
