@@ -7,21 +7,21 @@ public class NoJumpZone : MonoBehaviour
 {
 	public float Radius = 1.0f;
 
-	static int _zi;
+	static int _zoneIndex;
 
 	private GameObject m_CachedGameObject;
 	private Transform m_CachedTransform;
 
-	private static List<NoJumpZone> _JumpZones = new List<NoJumpZone>();
+	private static List<NoJumpZone> _NoJumpZones = new List<NoJumpZone>();
 
 	public static bool IsInNoJumpZone(Vector3 position)
 	{
-		_zi = 0;
-		while (_zi < _JumpZones.Count)
+		_zoneIndex = 0;
+		while (_zoneIndex < _NoJumpZones.Count)
 		{
-			if (_JumpZones[_zi].IsVectorInZone(position))
+			if (_NoJumpZones[_zoneIndex].IsVectorInZone(position))
 				return true;
-			_zi++;
+			_zoneIndex++;
 		}
 		return false;
 	}
@@ -30,12 +30,12 @@ public class NoJumpZone : MonoBehaviour
 	{
 		m_CachedGameObject = gameObject;
 		m_CachedTransform = m_CachedGameObject.transform;
-		_JumpZones.Add(this);
+		_NoJumpZones.Add(this);
 	}
 
 	private void OnDestroy()
 	{
-		_JumpZones.Remove(this);
+		_NoJumpZones.Remove(this);
 	}
 
 	private bool IsVectorInZone(Vector3 position)
