@@ -1,4 +1,4 @@
-// The start: does the engine's part. Loads the menu scene, runs its frames and hands typed yes/no to the consent form.
+// Does the engine's part: loads the menu scene, runs its frames and hands typed yes/no to the consent form.
 using System;
 using System.Net;
 using System.Net.Http;
